@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty behaviour; attaching it has no effect.
+/// </summary>
+public class movinxyup_variable_speed : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
