@@ -107,6 +107,11 @@ public class startscript : MonoBehaviour {
 				x[1].SetActive(true);
 		}
 		
+		// Steps the shop to the next ball, back to the first after the last.
+		public void nextball() {
+				PlayerPrefs.SetInt("ballpos",(PlayerPrefs.GetInt("ballpos")+1)%balls.Length);
+		}
+		
 		
 		public void buy()
 		{
