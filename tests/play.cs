@@ -1,5 +1,6 @@
 // What every test shares: a clean host with the example's scenes and empty PlayerPrefs, and short
 // ways to open a scene, run frames, touch, and read what a scene shows.
+using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -52,5 +53,22 @@ public class play
     public static void hit(string target, string by)
     {
         find(target).SendMessage("OnCollisionEnter2D", new Collision2D(find(by)));
+    }
+
+    // What the action prints, as the ads, the services and the links do.
+    public static string output(Action action)
+    {
+        TextWriter console = Console.Out;
+        StringWriter printed = new StringWriter();
+        Console.SetOut(printed);
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        return printed.ToString();
     }
 }
