@@ -22,7 +22,6 @@ namespace UnityEngine
         {
             GameObject source = (GameObject)original;
             GameObject copy = new GameObject(source.name + "(Clone)");
-            copy.active = source.active;
             copy.components.Clear();
             foreach (Component c in source.components)
             {
@@ -40,9 +39,7 @@ namespace UnityEngine
             }
             copy.transform.position = position;
             copy.transform.rotation = rotation;
-            foreach (Component c in copy.components.ToArray())
-                if (c is MonoBehaviour b && copy.activeInHierarchy)
-                    Host.awake(b);
+            copy.SetActive(source.active);
             return copy;
         }
 
@@ -69,19 +66,14 @@ namespace UnityEngine
 
         public Transform transform { get; internal set; }
 
-        public GameObject(string name) : this(name, typeof(Transform)) { }
-
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
-            Type t = types.Length > 0 && typeof(Transform).IsAssignableFrom(types[0]) ? types[0] : typeof(Transform);
-            transform = (Transform)Activator.CreateInstance(t);
+            transform = (Transform)Activator.CreateInstance(types.Length > 0 ? types[0] : typeof(Transform));
             transform.gameObject = this;
             components.Add(transform);
             Host.objects.Add(this);
         }
-
-        public GameObject gameObject { get { return this; } }
 
         public bool activeSelf { get { return active; } }
 
