@@ -151,6 +151,7 @@ public static class scenes
         t.AddComponent<Text>().text = "30";
         t.AddComponent<timer>();
         make("Image").AddComponent<Image>();
+        text("Text", null);
         make("mesh");
         playservice();
     }

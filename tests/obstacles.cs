@@ -3,7 +3,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 public class obstacles : play
@@ -441,7 +440,6 @@ public class obstacles : play
 
     static void drag()
     {
-        scenes.make("Text").AddComponent<Text>();
         put<dragger>("box");
         touch(960, TouchPhase.Began);
         frame();
@@ -456,6 +454,7 @@ public class obstacles : play
         drag();
         float x = Camera.main.ScreenToWorldPoint(new Vector3(1500, 540, 10)).x;
         Assert.Equal(x, at("box").x, 4);
+        Assert.Equal("babajeebox", text("Text"));
         touch(1500, TouchPhase.Ended);
         frame();
         touch(1700, TouchPhase.Moved);
