@@ -152,10 +152,10 @@ public class levels : play
         Assert.Equal(3, PlayerPrefs.GetInt("levelclear"));
     }
 
-    static void loads(Action<levelclear> button, int scene)
+    static void loads<T>(string holder, Action<T> button, int scene)
     {
         open(6);
-        button(get<levelclear>("flag1"));
+        button(get<T>(holder));
         frame();
         Assert.Equal(scene, Application.loadedLevel);
     }
@@ -163,11 +163,11 @@ public class levels : play
     [Fact]
     public void clear_and_game_over_buttons_load_their_scenes_and_open_their_pages()
     {
-        Assert.Contains("ads: removed", output(() => loads(l => l.nextLevelLoad(), 7)));
-        loads(l => l.sceneRestart(), 6);
-        loads(l => l.home(), 2);
-        loads(l => l.home2(), 2);
-        loads(l => l.market(), 1);
+        Assert.Contains("ads: removed", output(() => loads<levelclear>("flag1", l => l.nextLevelLoad(), 7)));
+        loads<levelclear>("flag1", l => l.sceneRestart(), 6);
+        loads<levelclear>("flag1", l => l.home(), 2);
+        loads<levelclear>("flag1", l => l.home2(), 2);
+        loads<levelclear>("flag1", l => l.market(), 1);
         open(6);
         levelclear clear = get<levelclear>("flag1");
         string printed = output(() => { clear.like(); clear.rate(); clear.show_leaderboard(); clear.video(); });
@@ -222,15 +222,10 @@ public class levels : play
     [Fact]
     public void in_level_menu_restarts_and_goes_home_to_each_page()
     {
-        Action<dragging>[] buttons = { m => m.sceneRestart(), m => m.home(), m => m.home2(), m => m.home3() };
-        int[] scenes = { 6, 3, 4, 5 };
-        for (int i = 0; i < 4; i++)
-        {
-            open(6);
-            buttons[i](get<dragging>("Main Camera"));
-            frame();
-            Assert.Equal(scenes[i], Application.loadedLevel);
-        }
+        loads<dragging>("Main Camera", m => m.sceneRestart(), 6);
+        loads<dragging>("Main Camera", m => m.home(), 3);
+        loads<dragging>("Main Camera", m => m.home2(), 4);
+        loads<dragging>("Main Camera", m => m.home3(), 5);
     }
 
     [Fact]

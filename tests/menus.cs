@@ -1,6 +1,6 @@
-using UnityEngine.SceneManagement;
 // Menus and progress: the splash, the menu and its ball shop, the world select and the level pages.
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
