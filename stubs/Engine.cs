@@ -50,7 +50,14 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; }
         public static bool isEditor { get { return true; } }
-        public static string persistentDataPath { get; set; } = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        static string dataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+
+        // Like the engine's, the folder exists once it is asked for.
+        public static string persistentDataPath
+        {
+            get { Directory.CreateDirectory(dataPath); return dataPath; }
+            set { dataPath = value; }
+        }
 
         public static void LoadLevel(int index) { Host.pending = index; }
 
@@ -90,7 +97,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             prefs()[key] = value;
-            Directory.CreateDirectory(Application.persistentDataPath);
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, int> kv in values)
                 lines.Add(kv.Key + "=" + kv.Value);
