@@ -38,6 +38,7 @@ public class instruction : MonoBehaviour {
                 }
             }
             else {
+                x.SetActive(false);
                 y.SetActive(show);
                 if (change > 0.3)
                 {

@@ -69,22 +69,27 @@ public class levelclear : MonoBehaviour {
     }
 
     /// <summary>
-    /// Same steps as ShareScreenshot, but done in one call without waiting for the end of the
-    /// frame.
+    /// Same steps as ShareScreenshot: the capture also waits for the end of the frame so ReadPixels
+    /// reads the finished image.
     /// </summary>
     public void share()
     {
         if (!isProcessing)
         {
             isProcessing = true;
+            StartCoroutine(capture());
+        }
 
-
+        IEnumerator capture()
+        {
+            yield return new WaitForEndOfFrame();
             //create texture for screenshot
             var screenTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
             screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
             screenTexture.Apply();
 
             byte[] dataToSave = screenTexture.EncodeToPNG();
+            Destroy(screenTexture);
             // File names go down to the second, so two shares within one second write to the same
             // file.
             string destination = Path.Combine(Application.persistentDataPath,System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
@@ -102,7 +107,7 @@ public class levelclear : MonoBehaviour {
                 AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
 
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
-                intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+                intentObject.Call<AndroidJavaObject>("setType", "image/png");
                 AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
                 AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 
@@ -127,6 +132,7 @@ public class levelclear : MonoBehaviour {
         screenTexture.Apply();
 
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
         string destination = Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
         File.WriteAllBytes(destination, dataToSave);
         
@@ -141,7 +147,7 @@ public class levelclear : MonoBehaviour {
             AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
 
             intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
-            intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+            intentObject.Call<AndroidJavaObject>("setType", "image/png");
             AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 

@@ -17,7 +17,7 @@ public class movingyxup : MonoBehaviour {
 	void Update () {
 		// Looks up the object named "moving2" every frame, so this script does nothing unless that
 		// object exists.
-		rb = GameObject.Find("moving2").GetComponent<Rigidbody2D>();
+		rb = GameObject.Find("moving2")?.GetComponent<Rigidbody2D>();
 		
 		if(rb) {
 			

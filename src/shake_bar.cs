@@ -16,7 +16,7 @@ public class shake_bar : MonoBehaviour {
 	void Update () {
 	int dir_num;
 	if(rb) {
-	// Swaps direction every 0.68 s; the velocity is still set when rb is null.
+	// Swaps direction every 0.68 s; nothing happens while rb is null.
 	if(timer < 0.68f)
 		timer += Time.deltaTime;
 	else {
@@ -25,10 +25,10 @@ public class shake_bar : MonoBehaviour {
 		  dir = !dir;
 		
 	}
-	}
 		  dir_num = dir?1:-1;
 		
 		rb.velocity = new Vector3(0,dir_num,0);
+	}
 		
 	}
 }

@@ -178,13 +178,15 @@ public class levels : play
     }
 
     [Fact]
-    public void share_and_upload_write_a_screen_sized_png()
+    public void share_and_upload_write_a_screen_sized_png_at_the_end_of_the_frame()
     {
         open(6);
         levelclear clear = get<levelclear>("flag1");
         foreach (string old in Directory.GetFiles(Application.persistentDataPath, "*.png"))
             File.Delete(old);
         clear.share();
+        Assert.Empty(Directory.GetFiles(Application.persistentDataPath, "*.png"));
+        frame();
         string[] files = Directory.GetFiles(Application.persistentDataPath, "*.png");
         Assert.Matches(@"\d{4}-\d\d-\d\d-\d{6}\.png$", Assert.Single(files));
         byte[] png = File.ReadAllBytes(files[0]);
