@@ -50,13 +50,13 @@ namespace UnityEngine
         public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; }
         public static bool isEditor { get { return true; } }
-        static string dataPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        static string dataPath = Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName;
 
-        // Like the engine's, the folder exists once it is asked for.
+        // Like the engine's, the folder exists from the start; a new path is made when it is set.
         public static string persistentDataPath
         {
-            get { Directory.CreateDirectory(dataPath); return dataPath; }
-            set { dataPath = value; }
+            get { return dataPath; }
+            set { Directory.CreateDirectory(value); dataPath = value; }
         }
 
         public static void LoadLevel(int index) { Host.pending = index; }
