@@ -11,7 +11,7 @@ public class Clickspawn : MonoBehaviour {
         if (Input.GetMouseButtonDown(0))
         {
             // A z of 10 places the brick 10 units in front of the camera.
-            GameObject m_bo = Instantiate(Brick, Camera.main.ScreenToWorldPoint(Input.mousePosition + new Vector3(0, 0, 10)), Brick.transform.rotation) as GameObject;
+            GameObject m_bo = Instantiate(Brick, Camera.main.ScreenToWorldPoint(Input.mousePosition + new Vector3(0, 0, 10)), Brick.transform.rotation);
             m_bo.transform.Rotate(0, 0, Random.Range(0, 0));
             // Width varies randomly from 0.4 to 0.8, and height is fixed at 0.24.
             m_bo.transform.localScale = new Vector3(Random.Range(1f, 2f), 0.6f, 1) * 0.4f;

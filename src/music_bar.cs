@@ -18,7 +18,7 @@ public class music_bar : MonoBehaviour {
 		for(int i=1;i<6;i++) {
 			// Reads the tenth character of the object name as a digit; the name must have at least
 			// ten characters, and a digit 1 to 5 picks a speed slot.
-			temp_int = object_name[9] -48;
+			temp_int = object_name[9] - '0';
 			if(temp_int==i) {
 				rand_num = random_array[i-1];
 				break;

@@ -7,10 +7,6 @@ public class one : MonoBehaviour {
 	string incremental="Your unique achievement id";
 	public int incrementalCount=5;
 	public GUISkin skin;
-	/// <summary>
-	/// Static callbacks are shared by every instance of this script.
-	/// </summary>
-	static System.Action<bool> pe, pf, pg, ph;
 	
 	void Start()
 	{

@@ -30,7 +30,6 @@ public void gameover(string x)
 	
 	
 	time+=Time.deltaTime;
-	 float s = time/60;
      // time resets after each second, so m stays near 0 to 1 and (int)m is 1 only on a tick.
      float m = time%60;
 	
@@ -50,9 +49,6 @@ public void gameover(string x)
 			// Empties 1/x of the bar each second, so x seconds drain it fully.
 			GameObject.Find("Image").GetComponent<UnityEngine.UI.Image>().fillAmount-=1.0f/x;
 		}
-		
-		
-		float milis =time*100%100;
 		
 		
 		// Parses and rewrites the label each frame, counting it down by one per elapsed second.

@@ -18,9 +18,9 @@ namespace UnityEngine
             return o is not null && !o.destroyed;
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = (GameObject)original;
+            GameObject source = original as GameObject;
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.components.Clear();
             foreach (Component c in source.components)
@@ -40,7 +40,7 @@ namespace UnityEngine
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             copy.SetActive(source.active);
-            return copy;
+            return copy as T;
         }
 
         public static void Destroy(Object obj)
