@@ -264,11 +264,7 @@ public class levelchooser : MonoBehaviour {
     {
         for (int i = 0; i < 18; i++)
         {
-            string temp;
-            temp = "star0 (";
-            temp += i.ToString();
-            temp += ")";
-            starbase[i] = GameObject.Find(temp);//linking 18 starbase gameobjects to their corresponding starbase gameobjects in the hierarchy
+            starbase[i] = GameObject.Find("star0 (" + i + ")");//linking 18 starbase gameobjects to their corresponding starbase gameobjects in the hierarchy
         }
     }
 
@@ -282,21 +278,19 @@ public class levelchooser : MonoBehaviour {
         for (int i = 1; i <= 18; i++) // offsets for loading levels according to a page number        
         {
 
-            string temp = (i + offset).ToString();// to enable level buttons
-            temp = "L" + temp;
+            string unlockkey = "L" + (i + offset);// to enable level buttons
 
-            string temp2 = (i + offset).ToString(); //to fetch stars for levels            
-            temp2 += "stars";
+            string starskey = (i + offset) + "stars"; //to fetch stars for levels
 
             
             // stars[k-1] shows k stars, so stars needs as many sprites as the highest stored
             // count. A count of 0 or an absent key keeps the scene's sprite.
-            if (PlayerPrefs.GetInt(temp2) > 0) //change starbase sprite array to correct number of stars earned in that level.
+            if (PlayerPrefs.GetInt(starskey) > 0) //change starbase sprite array to correct number of stars earned in that level.
             {
-                starbase[i-1].GetComponent<Image>().sprite = stars[PlayerPrefs.GetInt(temp2)-1];
+                starbase[i-1].GetComponent<Image>().sprite = stars[PlayerPrefs.GetInt(starskey)-1];
             }
 
-            level_status[i-1] = PlayerPrefs.GetInt(temp);
+            level_status[i-1] = PlayerPrefs.GetInt(unlockkey);
 
         }        
 
@@ -306,10 +300,8 @@ public class levelchooser : MonoBehaviour {
             // Unlocked buttons keep their scene appearance.
             if (level_status[i] == 0)
             {
-                string temp = i.ToString();
-                temp = "Button" + temp;
                 // Buttons must be direct children of Canvas named Button0 to Button17.
-                tempBtn = GameObject.Find("Canvas").transform.Find(temp).gameObject;
+                tempBtn = GameObject.Find("Canvas").transform.Find("Button" + i).gameObject;
                 tempBtn.GetComponent<Image>().sprite = sprite_array[0];
                 tempBtn.transform.Find("Text").GetComponent<Text>().text = string.Empty;
                 tempBtn.GetComponent<RectTransform>().sizeDelta = new Vector2(70, 70); //changing image size for level not reached

@@ -210,24 +210,23 @@ public class levelclear : MonoBehaviour {
             // L<num> is the unlock key of the next scene's button, so clearing scene 6 writes
             // Time7 and unlocks the level in scene 7.
             int num = Application.loadedLevel +1;
-            string temptimeholder = "Time" + num;                    
-            string temphighestscorestars ="" ;
+            string timekey = "Time" + num;
+            string unlockkey = "L" + num;
 
             // A larger timer value counts as better. Only the gain is added, so timeismoney stays
             // the sum of best values. Example: stored 12, now 20 adds 8.
-            if(PlayerPrefs.GetInt(temptimeholder) < seconds)//true when you get new high score
+            if(PlayerPrefs.GetInt(timekey) < seconds)//true when you get new high score
             {
-                int tempincrem = seconds - PlayerPrefs.GetInt(temptimeholder);
-                PlayerPrefs.SetInt(temptimeholder, seconds);
-                PlayerPrefs.SetInt("timeismoney", PlayerPrefs.GetInt("timeismoney") + tempincrem);
+                int gain = seconds - PlayerPrefs.GetInt(timekey);
+                PlayerPrefs.SetInt(timekey, seconds);
+                PlayerPrefs.SetInt("timeismoney", PlayerPrefs.GetInt("timeismoney") + gain);
             }
-            temphighestscorestars += ("L") + num; 
 
             // Repeat clears find L<num> already set, so levelclear counts each level once.
-            if(PlayerPrefs.GetInt(temphighestscorestars) == 0) // executed only when you achieve everything for the first time
+            if(PlayerPrefs.GetInt(unlockkey) == 0) // executed only when you achieve everything for the first time
             {
                 PlayerPrefs.SetInt("levelclear", PlayerPrefs.GetInt("levelclear") + 1);
-                PlayerPrefs.SetInt(temphighestscorestars, 1);
+                PlayerPrefs.SetInt(unlockkey, 1);
             }
 
             GameObject.Find("playservice").GetComponent<one>().postscore();

@@ -46,7 +46,6 @@ public class move_level_2_2 : MonoBehaviour {
     }
     void hide_cur()
     {
-        string temp ="dots_";
         for (int i = 0; i < 3; i++)
         {
             gameobject_array[i] = gameobject_array[i + 1];
@@ -60,7 +59,7 @@ public class move_level_2_2 : MonoBehaviour {
 
         // After the shift, int_array[2] holds the next index to hide, and int_array[3] stays one
         // ahead of it.
-        temp2 = temp + int_array[2];
+        temp2 = "dots_" + int_array[2];
      
         gameobject_array[3] = transform.FindChild(temp2).gameObject;
         gameobject_array[3].SetActive(false);
@@ -69,13 +68,11 @@ public class move_level_2_2 : MonoBehaviour {
 
     void change_first()   //method to initialize the 4 gameobjects
     {
-        string temp = "dots_";
         for (int i = 0; i < 4; i++)
         {
-            temp2 = temp + int_array[i];
+            temp2 = "dots_" + int_array[i];
             gameobject_array[i] = transform.FindChild(temp2).gameObject;
-            GameObject temp1 = transform.FindChild(temp2).gameObject;
-            temp1.SetActive(false);
+            gameobject_array[i].SetActive(false);
             int_array[i] = (int_array[i] + 1) % max_dots;
 
         }
